@@ -54,8 +54,7 @@ namespace AxMC_DISPLib
 			}
 			else
 			{
-				int num = this.ocx.test();
-				return num;
+				return this.ocx.test();
 			}
 		}
 
@@ -67,8 +66,7 @@ namespace AxMC_DISPLib
 			}
 			else
 			{
-				int num = this.ocx.api();
-				return num;
+				return this.ocx.api();
 			}
 		}
 
@@ -80,8 +78,7 @@ namespace AxMC_DISPLib
 			}
 			else
 			{
-				int num = this.ocx.test2();
-				return num;
+				return this.ocx.test2();
 			}
 		}
 
@@ -93,8 +90,7 @@ namespace AxMC_DISPLib
 			}
 			else
 			{
-				float single = (float)this.ocx.getTemperature();
-				return single;
+				return this.ocx.getTemperature();
 			}
 		}
 
