@@ -171,8 +171,7 @@ namespace AxMC_DISPLib
 
 		public virtual void tempResultCallback(float tempResult)
 		{
-			_DMC_DISPEvents_tempResultCallbackEvent _DMC_DISPEvents_tempResultCallbackEvent = new _DMC_DISPEvents_tempResultCallbackEvent(tempResult);
-			this.parent.RaiseOntempResultCallback(this.parent, _DMC_DISPEvents_tempResultCallbackEvent);
+			this.parent.RaiseOntempResultCallback(this.parent, new _DMC_DISPEvents_tempResultCallbackEvent(tempResult));
 		}
 	}
 
